@@ -156,10 +156,10 @@ namespace MPMileage
 
             // Only these seven enum values get a stored name. Any other slot keeps "" and is
             // written back nowhere by SaveSettings.
-            _sDataSources[(int)DataSourceEnum.Excel] = Properties.Settings.Default.ExcelFile;
-            _sDataSources[(int)DataSourceEnum.ExcelBig] = Properties.Settings.Default.ExcelXFile;
-            _sDataSources[(int)DataSourceEnum.Access] = Properties.Settings.Default.AccessFile;
-            _sDataSources[(int)DataSourceEnum.AccessBig] = Properties.Settings.Default.AccessXFile;
+            _sDataSources[(int)DataSourceEnum.ExcelXLS] = Properties.Settings.Default.ExcelFile;
+            _sDataSources[(int)DataSourceEnum.ExcelXLSX] = Properties.Settings.Default.ExcelXFile;
+            _sDataSources[(int)DataSourceEnum.AccessMDB] = Properties.Settings.Default.AccessFile;
+            _sDataSources[(int)DataSourceEnum.AccessACCDB] = Properties.Settings.Default.AccessXFile;
             _sDataSources[(int)DataSourceEnum.ODBC] = Properties.Settings.Default.ODBCConnection;
             _sDataSources[(int)DataSourceEnum.ODBCFile] = Properties.Settings.Default.ODBCFile;
             _sDataSources[(int)DataSourceEnum.ODBCSystem] = Properties.Settings.Default.ODBCSystem;
@@ -251,10 +251,10 @@ namespace MPMileage
             Properties.Settings.Default.DataSource = (int)_eDataSource;
             Properties.Settings.Default.HeaderPresent = _bHeaderPresent;
 
-            Properties.Settings.Default.ExcelFile = _sDataSources[(int)DataSourceEnum.Excel];
-            Properties.Settings.Default.ExcelXFile = _sDataSources[(int)DataSourceEnum.ExcelBig];
-            Properties.Settings.Default.AccessFile = _sDataSources[(int)DataSourceEnum.Access];
-            Properties.Settings.Default.AccessXFile = _sDataSources[(int)DataSourceEnum.AccessBig];
+            Properties.Settings.Default.ExcelFile = _sDataSources[(int)DataSourceEnum.ExcelXLS];
+            Properties.Settings.Default.ExcelXFile = _sDataSources[(int)DataSourceEnum.ExcelXLSX];
+            Properties.Settings.Default.AccessFile = _sDataSources[(int)DataSourceEnum.AccessMDB];
+            Properties.Settings.Default.AccessXFile = _sDataSources[(int)DataSourceEnum.AccessACCDB];
             Properties.Settings.Default.ODBCConnection = _sDataSources[(int)DataSourceEnum.ODBC];
             Properties.Settings.Default.ODBCFile = _sDataSources[(int)DataSourceEnum.ODBCFile];
             Properties.Settings.Default.ODBCSystem = _sDataSources[(int)DataSourceEnum.ODBCSystem];

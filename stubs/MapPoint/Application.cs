@@ -1,0 +1,7 @@
+// SCAFFOLD: placeholder, replaced by the stand-in.
+namespace MapPoint
+{
+    public class Application
+    {
+    }
+}
