@@ -284,6 +284,7 @@ namespace MPMileage
             this.checkBoxHeader.Text = "Contains a Header Row";
             this.toolTip1.SetToolTip(this.checkBoxHeader, "Does this Excel worksheet table contain a header row at the top?");
             this.checkBoxHeader.UseVisualStyleBackColor = true;
+            this.checkBoxHeader.CheckedChanged += new System.EventHandler(this.checkBoxHeader_CheckedChanged);
             // 
             // groupBoxInputColumns
             // 

@@ -100,9 +100,10 @@ namespace MPMileage
             buttonNewMapFile.Enabled = bEnabled;
             textBoxMapPointFile.Enabled = bEnabled;
             comboBoxRouteType.Enabled = bEnabled;
-            // Intentionally last, so it overrides the above.
+            // Intentionally last: an expired trial turns Start off, whatever the above set.
 
-            buttonStartStop.Enabled = !myKV.Expired;
+            if (myKV.Expired)
+                buttonStartStop.Enabled = false;
 
             // This code updates the title based on the trial-ability of the software.
             if (myKV.Expired)
