@@ -117,8 +117,8 @@ namespace MPMileage
             this.comboBoxUnits.Items.AddRange(new object[] {
             "per mile",
             "per liter of fuel",
-            "per UK gallon of fuel",
-            "per US gallon of fuel"});
+            "per US gallon of fuel",
+            "per UK gallon of fuel"});
             this.comboBoxUnits.Location = new System.Drawing.Point(112, 12);
             this.comboBoxUnits.Name = "comboBoxUnits";
             this.comboBoxUnits.Size = new System.Drawing.Size(121, 21);
@@ -176,10 +176,10 @@ namespace MPMileage
             this.comboBoxHighwayUnits.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxHighwayUnits.FormattingEnabled = true;
             this.comboBoxHighwayUnits.Items.AddRange(new object[] {
-            "liters per 10km",
             "liters per 100km",
-            "miles per UK gallon",
-            "miles per US gallon"});
+            "liters per 10km",
+            "miles per US gallon",
+            "miles per UK gallon"});
             this.comboBoxHighwayUnits.Location = new System.Drawing.Point(239, 44);
             this.comboBoxHighwayUnits.Name = "comboBoxHighwayUnits";
             this.comboBoxHighwayUnits.Size = new System.Drawing.Size(117, 21);
@@ -192,10 +192,10 @@ namespace MPMileage
             this.comboBoxCityUnits.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxCityUnits.FormattingEnabled = true;
             this.comboBoxCityUnits.Items.AddRange(new object[] {
-            "liters per 10km",
             "liters per 100km",
-            "miles per UK gallon",
-            "miles per US gallon"});
+            "liters per 10km",
+            "miles per US gallon",
+            "miles per UK gallon"});
             this.comboBoxCityUnits.Location = new System.Drawing.Point(239, 69);
             this.comboBoxCityUnits.Name = "comboBoxCityUnits";
             this.comboBoxCityUnits.Size = new System.Drawing.Size(117, 21);
