@@ -218,7 +218,15 @@ namespace MPMileage.Tests
             try
             {
                 DataManager dm = new DataManager(new ParameterModel());
-                Assert.Contains("MPMileageTestDSN", dm.GetDSNList(true).ToArray());
+                using (DSNSelectionForm form = new DSNSelectionForm(dm, "", true))
+                {
+                    form.Show();
+                    ListBox list = Field<ListBox>(form, "listBoxDSN");
+                    list.SelectedItem = "MPMileageTestDSN";
+                    Assert.Equal("MPMileageTestDSN", list.SelectedItem);
+                    Field<Button>(form, "buttonOK").PerformClick();
+                    Assert.Equal("MPMileageTestDSN", form.UserDSN);
+                }
                 Assert.True(dm.Open(DataSourceEnum.ODBC, "MPMileageTestDSN", true));
                 Assert.Equal("Sheet1$", dm.GetTable(0));
                 Assert.True(dm.Open(DataSourceEnum.ODBCFile, dsn, true));
