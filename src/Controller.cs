@@ -143,13 +143,12 @@ namespace MPMileage
 
     private void DoProcessing()
     {
-      if(!myDM.OpenForProcessing()) {
-       MessageBox.Show("Could not open the database.", "MPMileage: Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-      }
+      // A database that can't be opened ends the run as an error, with no thread started.
+      _bError = !myDM.OpenForProcessing();
 
       _nThreads = myPM.NumberOfThreads;
       _thProcessors = new ProcessingThread[_nThreads];
-      for(int ctr = 0; ctr < _nThreads; ctr++) {
+      for(int ctr = 0; (ctr < _nThreads) && (!_bError); ctr++) {
         _thProcessors[ctr] = new ProcessingThread(myPM, ctr);
         _thProcessors[ctr].StartProcessing();
         if(_thProcessors[ctr].Error) {
