@@ -1,18 +1,23 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace MPMileage.Tests
 {
+    /// <summary>
+    /// Runs through Controller and its DataManager, as the main window starts them, on a table
+    /// (an SQLite file behind the Excel stand-in) and a map file of places one degree apart.
+    /// </summary>
     public class ProcessingTests : IDisposable
     {
-        // One degree of longitude apart on the equator: about 69.09 miles.
+        private const string Places = "Alpha\t0\t0\n\nBeta\t0.0\t1.0\nGamma\t1\t0\nDelta\t1\t1\n";
         private readonly string sMap = Path.GetTempFileName();
 
         public ProcessingTests()
         {
-            File.WriteAllText(sMap, "Alpha\t0\t0\n\nBeta\t0.0\t1.0\n");
+            File.WriteAllText(sMap, Places);
         }
 
         public void Dispose()
@@ -20,10 +25,11 @@ namespace MPMileage.Tests
             File.Delete(sMap);
         }
 
-        private ParameterModel NewModel()
+        private ParameterModel NewModel(string table)
         {
-            ParameterModel pm = new ParameterModel();
+            ParameterModel pm = TestTable.Model(DataSourceEnum.ExcelXLS, table);
             pm.MapPointFile = sMap;
+            pm.NumberOfThreads = 1;
             pm.RestartInterval = 0;
             pm.DistanceUnits = DistanceUnitsEnum.geoMiles;
             pm.TimeUnits = TimeUnitsEnum.Hours;
@@ -37,50 +43,57 @@ namespace MPMileage.Tests
             return pm;
         }
 
-        private static List<WorkUnit> Run(ParameterModel pm, params WorkUnit[] units)
+        private static Controller Start(ParameterModel pm)
         {
-            ProcessingThread th = new ProcessingThread(pm, 0);
-            th.StartProcessing();
-            Assert.False(th.Error);
-            foreach (WorkUnit wu in units)
-                th.AddWork(wu);
-            th.StopWhenCompleted();
-            th.WaitUntilThreadHasStopped();
-            List<WorkUnit> done = new List<WorkUnit>();
-            while (th.OutputSize > 0)
-                done.Add(th.GetCompletedWork());
-            return done;
+            Controller c = new Controller(pm);
+            c.DataManager.AttemptToOpenEverything();
+            c.StartProcessing();
+            return c;
+        }
+
+        private static List<object[]> Rows(string table)
+        {
+            return TestTable.Read(table, "SELECT Distance, Time, Cost, Error FROM \"Sheet1$\" ORDER BY rowid");
         }
 
         [Fact]
-        public void UnitsGetDistanceTimeAndCostOrTheirError()
+        public void RunWritesResultsAndErrorLabelsAndTwoThreadsAgreeWithOne()
         {
-            WorkUnit skipped = new WorkUnit("Alpha", "Beta");
-            skipped.SkipResult = true;
-            List<WorkUnit> done = Run(NewModel(), new WorkUnit("Alpha", "Beta"),
-                new WorkUnit("Nowhere", "Beta"), new WorkUnit("alpha", "Nowhere"), skipped);
+            string[] trips = { "'Alpha', 'Beta', NULL", "'Nowhere', 'Beta', NULL", "'Beta', 'Gamma', NULL",
+                "'Gamma', 'Delta', NULL", "'Delta', 'Alpha', NULL", "'alpha', 'Gamma', NULL",
+                "'Beta', 'Delta', NULL", "'Gamma', 'Nowhere', NULL" };
+            List<object[]>[] results = new List<object[]>[2];
+            for (int n = 1; n <= 2; n++)
+            {
+                string table = TestTable.Create(".xls", trips);
+                ParameterModel pm = NewModel(table);
+                pm.NumberOfThreads = n;
+                Controller c = Start(pm);
+                c.WaitUntilThreadHasStopped();
+                Assert.False(c.Error);
+                Assert.False(c.StoppedByUser);
+                Assert.Equal(8, c.TotalDataRows);
+                Assert.Equal(8, c.RowsCompleted);
+                Assert.Equal(2, c.RowsSkipped);
+                results[n - 1] = Rows(table);
+            }
+            Assert.Equal(results[0], results[1]);
 
-            Assert.Equal(4, done.Count);
-            double d = done[0].Distance;
+            object[] row = results[0][0];
+            double d = (double)row[0];
             Assert.Equal(69.09, d, 2);
-            Assert.Equal(d / 60, done[0].Time, 6);
-            Assert.Equal(d * 0.5, done[0].Cost, 6);
-            Assert.Equal("Start not found", done[1].ErrorLabel);
-            Assert.Equal("End not found", done[2].ErrorLabel);
-            Assert.Same(skipped, done[3]);
-            Assert.Equal(0.0, skipped.Distance);
-
-            ParameterModel pm = NewModel();
-            pm.RouteType = RouteTypeEnum.geoSegmentStraight;
-            WorkUnit straight = Run(pm, new WorkUnit("Alpha", "Beta"))[0];
-            Assert.Equal(d, straight.Distance, 6);
-            Assert.Equal(0.0, straight.Time);
+            Assert.Equal(d / 60, (double)row[1], 6);
+            Assert.Equal(d * 0.5, (double)row[2], 6);
+            Assert.Equal("Okay", row[3]);
+            Assert.Equal(new object[] { DBNull.Value, DBNull.Value, DBNull.Value, "Start not found" }, results[0][1]);
+            Assert.Equal("End not found", results[0][7][3]);
         }
 
         [Fact]
-        public void UnitsSpeedsRouteTypeRestStopsAndFuelReachTheRoute()
+        public void UnitsRouteTypeSpeedsRestStopsAndFuelReachTheRoute()
         {
-            ParameterModel pm = NewModel();
+            string table = TestTable.Create(".xls", "'Alpha', 'Beta', NULL");
+            ParameterModel pm = NewModel(table);
             pm.DistanceUnits = DistanceUnitsEnum.geoKm;
             pm.TimeUnits = TimeUnitsEnum.Minutes;
             pm.RouteType = RouteTypeEnum.geoSegmentShortest;
@@ -92,32 +105,45 @@ namespace MPMileage.Tests
             pm.FuelConsumptionUnits = FuelConsumptionUnitsEnum.geoLitersPer100Kilometers;
             pm.FuelConsumptionHighway = 10;
             pm.DrivingCost = 2;
+            Start(pm).WaitUntilThreadHasStopped();
 
-            WorkUnit wu = Run(pm, new WorkUnit("Alpha", "Beta"))[0];
-            double km = wu.Distance;
+            object[] row = Rows(table)[0];
+            double km = (double)row[0];
             Assert.Equal(111.2, km, 1);
             // About 1.39 hours on other highways at 80 km/h and two 30 minute stops.
-            Assert.Equal((km / 80 + 2 * 0.5) * 60, wu.Time, 6);
-            Assert.Equal(km / 100 * 10 * 2, wu.Cost, 6);
+            Assert.Equal((km / 80 + 2 * 0.5) * 60, (double)row[1], 6);
+            Assert.Equal(km / 100 * 10 * 2, (double)row[2], 6);
+
+            pm.RouteType = RouteTypeEnum.geoSegmentStraight;
+            Start(pm).WaitUntilThreadHasStopped();
+            Assert.Equal(new object[] { km, 0.0, 0.0, "Okay" }, Rows(table)[0]);
         }
 
         [Fact]
-        public void MapThatCannotBeOpenedIsAnError()
+        public void MissingMapOrDatabaseEndsTheRunAsAnError()
         {
-            ParameterModel pm = NewModel();
+            ParameterModel pm = NewModel(TestTable.Create(".xls", "'Alpha', 'Beta', NULL"));
             pm.MapPointFile = sMap + ".missing";
-            ProcessingThread th = new ProcessingThread(pm, 0);
-            th.StartProcessing();
-            Assert.True(th.Error);
-            Assert.True(th.Finished);
+            Controller c = Start(pm);
+            c.WaitUntilThreadHasStopped();
+            Assert.True(c.Error);
 
-            // The map is gone after the start: only a restart after each route finds that out.
+            pm = NewModel(Path.Combine(Path.GetTempPath(), "missing-dir", "none.xls"));
+            c = Start(pm);
+            c.WaitUntilThreadHasStopped();
+            Assert.True(c.Error);
+        }
+
+        [Fact]
+        public void MapIsReopenedAfterRestartIntervalRoutes()
+        {
+            // The map file is gone once the thread has started: only a restart finds that out.
             foreach (int interval in new int[] { 0, 1 })
             {
-                File.WriteAllText(sMap, "Alpha\t0\t0\nBeta\t0\t1\n");
-                pm = NewModel();
+                File.WriteAllText(sMap, Places);
+                ParameterModel pm = NewModel("");
                 pm.RestartInterval = interval;
-                th = new ProcessingThread(pm, 0);
+                ProcessingThread th = new ProcessingThread(pm, 0);
                 th.StartProcessing();
                 File.Delete(sMap);
                 th.AddWork(new WorkUnit("Alpha", "Beta"));
@@ -129,19 +155,19 @@ namespace MPMileage.Tests
         }
 
         [Fact]
-        public void ThreadWaitsForWorkUntilStopped()
+        public void StopHalfwayEndsAsStoppedByUser()
         {
-            ProcessingThread th = new ProcessingThread(NewModel(), 0);
-            th.StartProcessing();
-            th.AddWork(new WorkUnit("Alpha", "Beta"));
-            System.Threading.Thread.Sleep(4 * ProcessingParams.SleepPeriod);
-            Assert.False(th.Finished);
-            Assert.Equal(1, th.OutputSize);
-
-            th.StopProcessing();
-            th.WaitUntilThreadHasStopped();
-            Assert.True(th.Finished);
-            Assert.False(th.Error);
+            string table = TestTable.Create(".xls");
+            TestTable.Execute(table, "WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 2000) "
+                + "INSERT INTO \"Sheet1$\" (Start, \"End\") SELECT 'Alpha', 'Beta' FROM n");
+            Controller c = Start(NewModel(table));
+            while (c.RowsCompleted == 0)
+                Thread.Sleep(10);
+            c.StopProcessing();
+            c.WaitUntilThreadHasStopped();
+            Assert.True(c.StoppedByUser);
+            Assert.False(c.Error);
+            Assert.InRange(c.RowsCompleted, 1, c.TotalDataRows - 1);
         }
     }
 }
