@@ -143,8 +143,11 @@ namespace MPMileage
 
     private void DoProcessing()
     {
-      // A database that can't be opened ends the run as an error, with no thread started.
-      _bError = !myDM.OpenForProcessing();
+      if(!myDM.OpenForProcessing()) {
+       // The run ends as an error, with no thread started.
+       _bError = true;
+       MessageBox.Show("Could not open the database.", "MPMileage: Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
 
       _nThreads = myPM.NumberOfThreads;
       _thProcessors = new ProcessingThread[_nThreads];

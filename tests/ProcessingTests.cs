@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace MPMileage.Tests
@@ -130,6 +131,16 @@ namespace MPMileage.Tests
 
             pm = NewModel(Path.Combine(Path.GetTempPath(), "missing-dir", "none.xls"));
             c = Start(pm);
+            // The controller's thread tells the user in a message box; it is closed here.
+            Form box = null;
+            while (box == null)
+            {
+                Thread.Sleep(50);
+                foreach (Form f in Application.OpenForms)
+                    if (f.Text == "MPMileage: Error")
+                        box = f;
+            }
+            box.Invoke((MethodInvoker)box.Close);
             c.WaitUntilThreadHasStopped();
             Assert.True(c.Error);
         }
