@@ -1,85 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Odbc;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 namespace MPMileage.Tests
 {
-    /// <summary>
-    /// Temporary SQLite files, reached through the stand-in for the Excel and Access drivers or
-    /// through the SQLite ODBC driver itself.
-    /// </summary>
-    internal static class TestTable
-    {
-        internal static string Create(string extension, params string[] rows)
-        {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
-            List<string> sql = new List<string> { "CREATE TABLE \"Sheet1$\" (Start TEXT, \"End\" TEXT, Distance REAL, Time REAL, Cost REAL, Error TEXT)" };
-            foreach (string row in rows)
-                sql.Add("INSERT INTO \"Sheet1$\" (Start, \"End\", Error) VALUES (" + row + ")");
-            Execute(file, sql.ToArray());
-            return file;
-        }
-
-        internal static void Execute(string file, params string[] sql)
-        {
-            using (OdbcConnection c = new OdbcConnection("Driver=SQLite3;Database=" + file))
-            {
-                c.Open();
-                foreach (string s in sql)
-                    new OdbcCommand(s, c).ExecuteNonQuery();
-            }
-        }
-
-        internal static List<object[]> Read(string file, string sql)
-        {
-            List<object[]> rows = new List<object[]>();
-            using (OdbcConnection c = new OdbcConnection("Driver=SQLite3;Database=" + file))
-            {
-                c.Open();
-                using (OdbcDataReader r = new OdbcCommand(sql, c).ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        object[] values = new object[r.FieldCount];
-                        r.GetValues(values);
-                        rows.Add(values);
-                    }
-                }
-            }
-            return rows;
-        }
-
-        /// <summary>
-        /// A model that names the table and all its columns.
-        /// </summary>
-        internal static ParameterModel Model(DataSourceEnum kind, string file)
-        {
-            ParameterModel pm = new ParameterModel();
-            pm.DataSource = kind;
-            pm.DataSourceFile = file;
-            pm.Table = "Sheet1$";
-            pm.ColumnStart = "Start";
-            pm.ColumnEnd = "End";
-            pm.ColumnDistance = "Distance";
-            pm.ColumnTime = "Time";
-            pm.ColumnCost = "Cost";
-            pm.ColumnError = "Error";
-            pm.RowSelectionMode = RowSelectionModeEnum.CalculateAll;
-            return pm;
-        }
-    }
-
     public class DataManagerTests
     {
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         [Fact]
         public void DatabaseDialogOpensAnExcelFileAndMakesTheSourceReady()
         {
@@ -91,11 +19,11 @@ namespace MPMileage.Tests
             using (DataForm form = new DataForm(pm, dm))
             {
                 form.Show();
-                Assert.Equal(new object[] { "Sheet1$" }, Items(Field<ComboBox>(form, "comboBoxTable")));
-                Assert.Equal(new object[] { "Start", "End", "Error" }, Items(Field<ComboBox>(form, "comboBoxStart")));
-                Assert.Equal(7, Field<ComboBox>(form, "comboBoxDistance").Items.Count);
-                Field<ComboBox>(form, "comboBoxStart").SelectedIndex = 0;
-                Field<Button>(form, "buttonOK").PerformClick();
+                Assert.Equal(new object[] { "Sheet1$" }, Items(TestForms.Field<ComboBox>(form, "comboBoxTable")));
+                Assert.Equal(new object[] { "Start", "End", "Error" }, Items(TestForms.Field<ComboBox>(form, "comboBoxStart")));
+                Assert.Equal(7, TestForms.Field<ComboBox>(form, "comboBoxDistance").Items.Count);
+                TestForms.Field<ComboBox>(form, "comboBoxStart").SelectedIndex = 0;
+                TestForms.Field<Button>(form, "buttonOK").PerformClick();
             }
             Assert.Equal("Sheet1$", pm.Table);
             Assert.True(dm.ReadyToProcess);
@@ -221,10 +149,10 @@ namespace MPMileage.Tests
                 using (DSNSelectionForm form = new DSNSelectionForm(dm, "", true))
                 {
                     form.Show();
-                    ListBox list = Field<ListBox>(form, "listBoxDSN");
+                    ListBox list = TestForms.Field<ListBox>(form, "listBoxDSN");
                     list.SelectedItem = "MPMileageTestDSN";
                     Assert.Equal("MPMileageTestDSN", list.SelectedItem);
-                    Field<Button>(form, "buttonOK").PerformClick();
+                    TestForms.Field<Button>(form, "buttonOK").PerformClick();
                     Assert.Equal("MPMileageTestDSN", form.UserDSN);
                 }
                 Assert.True(dm.Open(DataSourceEnum.ODBC, "MPMileageTestDSN", true));

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -8,18 +7,17 @@ using Xunit;
 namespace MPMileage.Tests
 {
     /// <summary>
-    /// The licence state lives in the real per-user registry key, so each test saves its values,
-    /// starts from none and puts them back afterwards. No test holds a valid key: every copy
-    /// here runs as a trial.
+    /// The licence state lives in the real per-user registry key, so each test that starts the
+    /// licence check saves its values, starts from none and puts them back afterwards. No test
+    /// holds a valid key: every copy here runs as a trial.
     /// </summary>
-    [Collection("Registry")]
-    public class LicenceTests : IDisposable
+    public abstract class TrialRegistry : IDisposable
     {
         private const string KeyPath = @"Software\MPMileage";
         private static readonly string[] ValueNames = { "TrialStart", "UserName", "Key" };
         private readonly object[] _saved = new object[3];
 
-        public LicenceTests()
+        protected TrialRegistry()
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KeyPath))
                 for (int i = 0; i < ValueNames.Length; i++)
@@ -41,38 +39,22 @@ namespace MPMileage.Tests
                 }
         }
 
-        private static object Value(string name)
+        protected static object Value(string name)
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(KeyPath))
                 return key.GetValue(name);
         }
 
-        private static void SetValue(string name, string value)
+        protected static void SetValue(string name, string value)
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KeyPath))
                 key.SetValue(name, value);
         }
+    }
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        [Fact]
-        public void KeyEntryGivesTypedNameAndKeyOnOK()
-        {
-            using (KeyEntry form = new KeyEntry())
-            {
-                form.Show();
-                Field<TextBox>(form, "textBoxName").Text = "Test User";
-                Field<TextBox>(form, "textBoxKey").Text = "DB9C7AVMEH";
-                Field<Button>(form, "buttonOK").PerformClick();
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-                Assert.Equal("Test User", form.UserName);
-                Assert.Equal("DB9C7AVMEH", form.Key);
-            }
-        }
-
+    [Collection("Registry")]
+    public class LicenceTests : TrialRegistry
+    {
         [Fact]
         public void BadKeysAreRefusedAndNothingIsStored()
         {
@@ -151,8 +133,8 @@ namespace MPMileage.Tests
             using (AboutBox form = new AboutBox(kv))
             {
                 form.Show();
-                Assert.Equal("Version " + typeof(AboutBox).Assembly.GetName().Version, Field<Label>(form, "lblVersion").Text);
-                Assert.Equal("Trial license: 30 days left", Field<Label>(form, "lblLicense").Text);
+                Assert.Equal("Version " + typeof(AboutBox).Assembly.GetName().Version, TestForms.Field<Label>(form, "lblVersion").Text);
+                Assert.Equal("Trial license: 30 days left", TestForms.Field<Label>(form, "lblLicense").Text);
             }
         }
     }

@@ -10,14 +10,9 @@ namespace MPMileage.Tests
     {
         static readonly string[] Roads = { "Interstate", "Other", "Arterial", "Toll", "Ferry" };
 
-        static T Get<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         static void Set(Form form, string name, decimal value)
         {
-            Get<NumericUpDown>(form, name).Value = value;
+            TestForms.Field<NumericUpDown>(form, name).Value = value;
         }
 
         static T Show<T>(T form) where T : Form
@@ -31,7 +26,7 @@ namespace MPMileage.Tests
         static void OkCarries(ParameterModel pm, Form form, Action<ParameterModel> check)
         {
             ParameterModel before = new ParameterModel();
-            Get<Button>(form, "buttonOK").PerformClick();
+            TestForms.Field<Button>(form, "buttonOK").PerformClick();
             check(pm);
             try
             {
@@ -61,8 +56,8 @@ namespace MPMileage.Tests
             RoadPreferenceForm f = Show(new RoadPreferenceForm(pm));
             Action edit = () => { for (int i = 0; i < Roads.Length; i++) Set(f, "numericUpDown" + Roads[i], 0.2m * i); };
             edit();
-            Get<Button>(f, "buttonReset").PerformClick();
-            Assert.All(Roads, r => Assert.Equal(0.5m, Get<NumericUpDown>(f, "numericUpDown" + r).Value));
+            TestForms.Field<Button>(f, "buttonReset").PerformClick();
+            Assert.All(Roads, r => Assert.Equal(0.5m, TestForms.Field<NumericUpDown>(f, "numericUpDown" + r).Value));
             edit();
             OkCarries(pm, f, m => Assert.Equal(new[] { 0.0, 0.2, 0.4, 0.6, 0.8 },
                 new[] { m.PrefInterstate, m.PrefOther, m.PrefArterial, m.PrefToll, m.PrefFerry }));
@@ -75,10 +70,10 @@ namespace MPMileage.Tests
             pm.OvernightStays = false;
             pm.RestStops = false;
             TimeCalcsForm f = Show(new TimeCalcsForm(pm));
-            NumericUpDown interval = Get<NumericUpDown>(f, "numericUpDownRestStopInterval");
+            NumericUpDown interval = TestForms.Field<NumericUpDown>(f, "numericUpDownRestStopInterval");
             Assert.False(interval.Enabled);
-            Get<CheckBox>(f, "checkBoxRestStops").Checked = true;
-            Get<CheckBox>(f, "checkBoxOvernightStays").Checked = true;
+            TestForms.Field<CheckBox>(f, "checkBoxRestStops").Checked = true;
+            TestForms.Field<CheckBox>(f, "checkBoxOvernightStays").Checked = true;
             Assert.True(interval.Enabled);
             interval.Value = 2.5m;
             Set(f, "numericUpDownRestStopLength", 30);
@@ -91,9 +86,9 @@ namespace MPMileage.Tests
         {
             ParameterModel pm = new ParameterModel();
             DrivingCostsForm f = Show(new DrivingCostsForm(pm));
-            Get<ComboBox>(f, "comboBoxUnits").SelectedItem = "per US gallon of fuel";
-            Get<ComboBox>(f, "comboBoxHighwayUnits").SelectedItem = "miles per US gallon";
-            Get<Button>(f, "buttonOK").PerformClick();
+            TestForms.Field<ComboBox>(f, "comboBoxUnits").SelectedItem = "per US gallon of fuel";
+            TestForms.Field<ComboBox>(f, "comboBoxHighwayUnits").SelectedItem = "miles per US gallon";
+            TestForms.Field<Button>(f, "buttonOK").PerformClick();
             Assert.Equal(DrivingCostUnitsEnum.geoCostBasedOnUSGallons, pm.DrivingCostUnits);
             Assert.Equal(FuelConsumptionUnitsEnum.geoMilesPerGallonUS, pm.FuelConsumptionUnits);
         }
@@ -103,9 +98,9 @@ namespace MPMileage.Tests
         {
             ParameterModel pm = new ParameterModel();
             UserPasswordForm f = Show(new UserPasswordForm(pm));
-            Get<TextBox>(f, "textBoxUser").Text = "alice";
-            Get<TextBox>(f, "textBoxPassword").Text = "secret";
-            Get<Button>(f, "buttonOK").PerformClick();
+            TestForms.Field<TextBox>(f, "textBoxUser").Text = "alice";
+            TestForms.Field<TextBox>(f, "textBoxPassword").Text = "secret";
+            TestForms.Field<Button>(f, "buttonOK").PerformClick();
             Assert.Equal("alice secret True", pm.ODBC_User + " " + pm.ODBC_Password + " " + pm.ODBC_SetUser);
         }
 
@@ -135,7 +130,7 @@ namespace MPMileage.Tests
                     else if (c is TextBox t)
                         t.Text = "x";
                 }
-                Get<Button>(f, "buttonCancel").PerformClick();
+                TestForms.Field<Button>(f, "buttonCancel").PerformClick();
             }
             Assert.Equal(before, State(pm));
         }
