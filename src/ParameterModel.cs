@@ -758,8 +758,8 @@ namespace MPMileage
         //
         // <summary>
         // Auxiliary function for casting the enumerated type into/from
-        // the ComboBox item index, which as values from {0, 1, 2} ordinated
-        // in an antiintuitive fashion.
+        // the ComboBox item index, whose items stand in the enum's order
+        // from index 0.
         // </summary>
         //----------------------------------------------------------------------
         //

@@ -4,8 +4,9 @@
  * The setup script registers this shim with the driver manager under the four Microsoft driver
  * names. It is linked (--no-as-needed) against the SQLite ODBC driver, so every ODBC function it
  * does not define itself is the SQLite driver's. Only SQLDriverConnect is its own: it passes the
- * Microsoft drivers' DBQ=<file> keyword on as SQLite's Database=<file>. A workbook or database of
- * those kinds is then an SQLite file with that extension, and a worksheet is a table ("Sheet1$").
+ * Microsoft drivers' DBQ=<file> keyword on as SQLite's Database=<file>, with NoCreat=1 so that a
+ * missing file fails to open, as it does with those drivers. A workbook or database of those kinds
+ * is then an SQLite file with that extension, and a worksheet is a table ("Sheet1$").
  * Keywords that only the Microsoft drivers know (ReadOnly, FirstRowHasNames) are left for the
  * SQLite driver to ignore.
  */
@@ -27,7 +28,7 @@ SQLRETURN SQL_API SQLDriverConnect(SQLHDBC hdbc, SQLHWND hwnd, SQLCHAR *connIn, 
     DriverConnectFn sqliteConnect = (DriverConnectFn) dlsym(RTLD_NEXT, "SQLDriverConnect");
     size_t n = (lenIn == SQL_NTS) ? strlen((char *) connIn) : (size_t) lenIn;
     /* Each DBQ= grows by 5 characters when it becomes Database=. */
-    char *conn = malloc(2 * n + 16);
+    char *conn = malloc(2 * n + 32);
     size_t i = 0, o = 0;
     SQLRETURN ret;
 
@@ -42,7 +43,7 @@ SQLRETURN SQL_API SQLDriverConnect(SQLHDBC hdbc, SQLHWND hwnd, SQLCHAR *connIn, 
             conn[o++] = (char) connIn[i++];
         }
     }
-    conn[o] = '\0';
+    strcpy(conn + o, ";NoCreat=1");
     ret = sqliteConnect(hdbc, hwnd, (SQLCHAR *) conn, SQL_NTS, connOut, maxOut, lenOut, completion);
     free(conn);
     return ret;
