@@ -320,8 +320,8 @@ namespace MPMileage
         /// </summary>
         internal void AttemptToOpenEverything()
         {
-            Open(myPM.DataSource, myPM.DataSourceFile, true);
-            GetColumnLists(myPM.Table);
+            if (Open(myPM.DataSource, myPM.DataSourceFile, true))
+                GetColumnLists(myPM.Table);
             Close();
         }
 
