@@ -4,6 +4,10 @@ using System.Data.Odbc;
 using System.IO;
 using System.Reflection;
 
+// Mono's Windows Forms is not safe for forms on several threads at once, so the tests that
+// show forms would fail now and then if they ran side by side: they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MPMileage.Tests
 {
     internal static class TestForms
