@@ -318,8 +318,12 @@ namespace MPMileage
 
         private void buttonBuy_Click(object sender, EventArgs e)
         {
-            // Fortunately, this is so easy.
-            System.Diagnostics.Process.Start("http://www.vendor.example/buynow.shtml");
+            // Fortunately, this is so easy. Mono hands no address to the desktop's opener, so
+            // there xdg-open passes it on to the user's browser.
+            if (Type.GetType("Mono.Runtime") != null)
+                System.Diagnostics.Process.Start("xdg-open", "http://www.vendor.example/buynow.shtml");
+            else
+                System.Diagnostics.Process.Start("http://www.vendor.example/buynow.shtml");
         }
         #endregion
 

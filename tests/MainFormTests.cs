@@ -61,6 +61,36 @@ namespace MPMileage.Tests
         }
 
         [Fact]
+        public void BuyNowHandsTheVendorPageToTheBrowser()
+        {
+            // A browser that writes the address it is given into a file.
+            string output = Path.GetTempFileName();
+            File.Delete(output);
+            string browser = output + ".sh";
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > " + output + ".part && mv " + output + ".part " + output + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
+            string previous = Environment.GetEnvironmentVariable("BROWSER");
+            // xdg-open hands the address to the browser that BROWSER names.
+            Environment.SetEnvironmentVariable("BROWSER", browser);
+            try
+            {
+                using (MainForm form = new MainForm())
+                {
+                    form.myPM.DataSourceFile = "";
+                    form.Show();
+                    TestForms.Field<Button>(form, "buttonBuy").PerformClick();
+                }
+                for (DateTime until = DateTime.Now.AddSeconds(30); !File.Exists(output); Thread.Sleep(50))
+                    Assert.True(DateTime.Now < until);
+                Assert.Equal("http://www.vendor.example/buynow.shtml", File.ReadAllText(output).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BROWSER", previous);
+            }
+        }
+
+        [Fact]
         public void StartFillsTheTable()
         {
             string table = TestTable.Create(".xls", "'Alpha', 'Beta', NULL", "'Nowhere', 'Beta', NULL");
