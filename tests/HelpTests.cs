@@ -20,6 +20,8 @@ namespace MPMileage.Tests
             {
                 Assert.Contains("/" + topic, content);
             }
+            // The keyword index that Help opens, built from MPMileage.hhk.
+            Assert.Contains("/$WWKeywordLinks/BTree", content);
         }
     }
 }
