@@ -674,6 +674,7 @@ namespace MPMileage
             }
             comboBoxType.SelectedIndex = myDM.FindIndexForType(myPM.DataSource);
             checkBoxHeader.Checked = myPM.HeaderPresent;
+            checkBoxSetUserPassword.Checked = myPM.ODBC_SetUser;
             // Setting this index fires cbCalcSelector_SelectedIndexChanged when the value differs
             // from the current one. The explicit calls below cover the case where it does not.
             cbCalcSelector.SelectedIndex = (int) myPM.RowSelectionMode;

@@ -457,7 +457,7 @@ namespace MPMileage
                     if (sSet.Length > 0)
                     {
                         cmd.CommandText = "UPDATE " + Quote(myPM.Table) + " SET " + sSet.Substring(2)
-                            + " WHERE " + Quote(myPM.ColumnStart) + " = ? AND " + Quote(myPM.ColumnEnd) + " = ?";
+                            + " WHERE " + Match(myPM.ColumnStart, wu.Start) + " AND " + Match(myPM.ColumnEnd, wu.End);
                         cmd.Parameters.AddWithValue("@start", wu.Start);
                         cmd.Parameters.AddWithValue("@end", wu.End);
                         cmd.ExecuteNonQuery();
@@ -481,6 +481,13 @@ namespace MPMileage
                 return "";
             cmd.Parameters.AddWithValue("@" + column, value);
             return ", " + Quote(column) + " = ?";
+        }
+
+        // An empty start or end was read from an empty cell, which may also be NULL.
+        private string Match(string column, string value)
+        {
+            string sColumn = Quote(column);
+            return value.Length == 0 ? "(" + sColumn + " IS NULL OR " + sColumn + " = ?)" : sColumn + " = ?";
         }
 
         internal int RowsWritten

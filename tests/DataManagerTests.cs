@@ -15,10 +15,12 @@ namespace MPMileage.Tests
             ParameterModel pm = TestTable.Model(DataSourceEnum.ExcelXLS, file);
             pm.Table = "";
             pm.ColumnStart = "";
+            pm.ODBC_SetUser = true;
             DataManager dm = new DataManager(pm);
             using (DataForm form = new DataForm(pm, dm))
             {
                 form.Show();
+                Assert.True(TestForms.Field<CheckBox>(form, "checkBoxSetUserPassword").Checked);
                 Assert.Equal(new object[] { "Sheet1$" }, Items(TestForms.Field<ComboBox>(form, "comboBoxTable")));
                 Assert.Equal(new object[] { "Start", "End", "Error" }, Items(TestForms.Field<ComboBox>(form, "comboBoxStart")));
                 Assert.Equal(7, TestForms.Field<ComboBox>(form, "comboBoxDistance").Items.Count);
@@ -108,28 +110,30 @@ namespace MPMileage.Tests
         [Fact]
         public void ResultsAndErrorLabelsAreWrittenToTheirRows()
         {
-            string file = TestTable.Create(".mdb", "'A', 'B', NULL", "'A', 'C', NULL", "'A', 'B', NULL", "'X', 'B', NULL");
+            string file = TestTable.Create(".mdb", "'A', 'B', NULL", "'A', 'C', NULL", "'A', 'B', NULL", "'X', 'B', NULL", "NULL, 'B', NULL");
             ParameterModel pm = TestTable.Model(DataSourceEnum.AccessMDB, file);
             pm.ColumnTime = "";
             DataManager dm = new DataManager(pm);
             Assert.True(dm.OpenForProcessing());
-            Assert.Equal(4, dm.TotalInputRows);
+            Assert.Equal(5, dm.TotalInputRows);
             for (WorkUnit wu = dm.FetchNextWorkUnit(); wu != null; wu = dm.FetchNextWorkUnit())
             {
-                if (wu.Start == "X")
+                if (wu.Start == "X" || wu.Start == "")
                     wu.SetError(WorkUnit.ErrorCode.BadStart);
                 else
                     wu.Save(wu.End == "B" ? 10.5 : 20.0, 1.0, 3.25);
                 Assert.False(dm.SaveCompletedWorkUnit(wu));
             }
             dm.Close();
-            Assert.Equal(4, dm.RowsWritten);
-            Assert.Equal(1, dm.RowsSkipped);
+            Assert.Equal(5, dm.RowsWritten);
+            Assert.Equal(2, dm.RowsSkipped);
             List<object[]> rows = TestTable.Read(file, "SELECT Start, \"End\", Distance, Time, Cost, Error FROM \"Sheet1$\" ORDER BY rowid");
             Assert.Equal(new object[] { "A", "B", 10.5, DBNull.Value, 3.25, "Okay" }, rows[0]);
             Assert.Equal(new object[] { "A", "C", 20.0, DBNull.Value, 3.25, "Okay" }, rows[1]);
             Assert.Equal(rows[0], rows[2]);
             Assert.Equal(new object[] { "X", "B", DBNull.Value, DBNull.Value, DBNull.Value, "Start not found" }, rows[3]);
+            // An empty cell is NULL, and its row gets its label too.
+            Assert.Equal(new object[] { DBNull.Value, "B", DBNull.Value, DBNull.Value, DBNull.Value, "Start not found" }, rows[4]);
         }
 
         [Fact]
