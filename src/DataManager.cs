@@ -392,8 +392,7 @@ namespace MPMileage
                         bool bEmpty = myPM.RowSelectionValue.Length == 0;
                         // An empty value stands for an empty cell, which may also be NULL.
                         if (myPM.RowSelectionMode == RowSelectionModeEnum.CalculateSpecific)
-                            cmd.CommandText += bEmpty ? " WHERE (" + sError + " IS NULL OR " + sError + " = ?)"
-                                : " WHERE " + sError + " = ?";
+                            cmd.CommandText += " WHERE " + Match(myPM.ColumnError, myPM.RowSelectionValue);
                         else
                             cmd.CommandText += bEmpty ? " WHERE (" + sError + " IS NOT NULL AND " + sError + " <> ?)"
                                 : " WHERE (" + sError + " IS NULL OR " + sError + " <> ?)";
@@ -483,7 +482,7 @@ namespace MPMileage
             return ", " + Quote(column) + " = ?";
         }
 
-        // An empty start or end was read from an empty cell, which may also be NULL.
+        // A column equal to the value; an empty value stands for an empty cell, which may also be NULL.
         private string Match(string column, string value)
         {
             string sColumn = Quote(column);
