@@ -388,14 +388,16 @@ namespace MPMileage
                 {
                     if (myPM.ErrorRequested && myPM.RowSelectionMode != RowSelectionModeEnum.CalculateAll)
                     {
-                        string sError = Quote(myPM.ColumnError);
-                        bool bEmpty = myPM.RowSelectionValue.Length == 0;
-                        // An empty value stands for an empty cell, which may also be NULL.
                         if (myPM.RowSelectionMode == RowSelectionModeEnum.CalculateSpecific)
                             cmd.CommandText += " WHERE " + Match(myPM.ColumnError, myPM.RowSelectionValue);
                         else
+                        {
+                            // An empty value stands for an empty cell, which may also be NULL.
+                            string sError = Quote(myPM.ColumnError);
+                            bool bEmpty = myPM.RowSelectionValue.Length == 0;
                             cmd.CommandText += bEmpty ? " WHERE (" + sError + " IS NOT NULL AND " + sError + " <> ?)"
                                 : " WHERE (" + sError + " IS NULL OR " + sError + " <> ?)";
+                        }
                         cmd.Parameters.AddWithValue("@value", myPM.RowSelectionValue);
                     }
                     using (OdbcDataReader reader = cmd.ExecuteReader())
