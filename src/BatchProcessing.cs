@@ -611,9 +611,12 @@ namespace MPMileage {
 		}
 
 		internal void AddToQueue( WorkUnit wu ) {
-			_queue.Enqueue(wu);
-			// Size is kept by this counter, not read from the queue.
-			_nSize++;
+			// The queue's lock also guards the counter, so threads may add and take at once.
+			lock (_queue.SyncRoot) {
+				_queue.Enqueue(wu);
+				// Size is kept by this counter, not read from the queue.
+				_nSize++;
+			}
 			return;
 		}
 
@@ -622,12 +625,14 @@ namespace MPMileage {
 		/// </summary>
 		internal WorkUnit GetNextWorkUnit() {
 			// Queue.Dequeue throws InvalidOperationException when empty, so an empty queue gives
-			// null instead.
-			if (this.Empty)
-				return null;
-			WorkUnit res = (WorkUnit) _queue.Dequeue();
-			_nSize--;
-			return res;
+			// null instead. The check and the take hold the lock together.
+			lock (_queue.SyncRoot) {
+				if (this.Empty)
+					return null;
+				WorkUnit res = (WorkUnit) _queue.Dequeue();
+				_nSize--;
+				return res;
+			}
 		}
 
 		internal int Size {

@@ -718,6 +718,7 @@ namespace MPMileage
                     textBoxDataSource.Text = DSNForm.UserDSN;
                     ChangeDatabaseName(DSNForm.UserDSN);
                 }
+                DSNForm.Dispose();
             }
             else if (myPM.DataSource == DataSourceEnum.ODBCSystem)
             {
@@ -727,6 +728,7 @@ namespace MPMileage
                     textBoxDataSource.Text = DSNForm.UserDSN;
                     ChangeDatabaseName(DSNForm.UserDSN);
                 }
+                DSNForm.Dispose();
             }
             else
             {
@@ -993,6 +995,7 @@ namespace MPMileage
                 // The source is reopened so the new username and password take effect.
                 ChangeDatabaseName(myPM.DataSourceFile);
             }
+            form.Dispose();
         }
 
         private void checkBoxSetUserPassword_CheckedChanged(object sender, EventArgs e)

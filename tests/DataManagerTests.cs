@@ -21,6 +21,9 @@ namespace MPMileage.Tests
             {
                 form.Show();
                 Assert.True(TestForms.Field<CheckBox>(form, "checkBoxSetUserPassword").Checked);
+                CheckBox header = TestForms.Field<CheckBox>(form, "checkBoxHeader");
+                header.Checked = !header.Checked;
+                Assert.Equal(header.Checked, pm.HeaderPresent);
                 Assert.Equal(new object[] { "Sheet1$" }, Items(TestForms.Field<ComboBox>(form, "comboBoxTable")));
                 Assert.Equal(new object[] { "Start", "End", "Error" }, Items(TestForms.Field<ComboBox>(form, "comboBoxStart")));
                 Assert.Equal(7, TestForms.Field<ComboBox>(form, "comboBoxDistance").Items.Count);
