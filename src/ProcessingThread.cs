@@ -16,7 +16,7 @@ namespace MPMileage
     private Thread myThread;
     private int _iIndex;
 
-    // Work in and out; each is locked while it is used, as both threads use it
+    // Work in and out; both threads use each, and WorkQueue locks itself
     private WorkQueue myInput, myOutput;
 
     // The routing engine, used only on the worker thread
@@ -101,16 +101,12 @@ namespace MPMileage
 
     internal void AddWork(WorkUnit wu)
     {
-      lock(myInput) {
-        myInput.AddToQueue(wu);
-      }
+      myInput.AddToQueue(wu);
     }
 
     internal WorkUnit GetCompletedWork()
     {
-      lock(myOutput) {
-        return(myOutput.GetNextWorkUnit());
-      }
+      return(myOutput.GetNextWorkUnit());
     }
 
     private void DoProcessing()
@@ -119,10 +115,7 @@ namespace MPMileage
       _bStarted = true;
 
       while(!_bStopNow && !_bError) {
-        WorkUnit wu;
-        lock(myInput) {
-          wu = myInput.GetNextWorkUnit();
-        }
+        WorkUnit wu = myInput.GetNextWorkUnit();
         if(wu == null) {
           if(_bStopWhenCompleted) {
             break;
@@ -143,9 +136,7 @@ namespace MPMileage
           }
           CalculateRoute(wu);
         }
-        lock(myOutput) {
-          myOutput.AddToQueue(wu);
-        }
+        myOutput.AddToQueue(wu);
       }
 
       CloseMapPoint();
