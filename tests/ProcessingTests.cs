@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -88,6 +89,20 @@ namespace MPMileage.Tests
             Assert.Equal("Okay", row[3]);
             Assert.Equal(new object[] { DBNull.Value, DBNull.Value, DBNull.Value, "Start not found" }, results[0][1]);
             Assert.Equal("End not found", results[0][7][3]);
+
+            // A worker takes units while the main thread still hands them in; none is lost or taken twice.
+            WorkQueue queue = new WorkQueue();
+            int nTaken = 0;
+            Task taker = Task.Run(() => {
+                for (DateTime end = DateTime.Now.AddSeconds(10); nTaken < 200000 && DateTime.Now < end; )
+                    if (queue.GetNextWorkUnit() != null)
+                        nTaken++;
+            });
+            for (int i = 0; i < 200000; i++)
+                queue.AddToQueue(new WorkUnit());
+            taker.Wait();
+            Assert.Equal(200000, nTaken);
+            Assert.True(queue.Empty);
         }
 
         [Fact]
