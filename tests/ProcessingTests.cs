@@ -59,7 +59,7 @@ namespace MPMileage.Tests
         }
 
         [Fact]
-        public void RunWritesResultsAndErrorLabelsAndTwoThreadsAgreeWithOne()
+        public async Task RunWritesResultsAndErrorLabelsAndTwoThreadsAgreeWithOne()
         {
             string[] trips = { "'Alpha', 'Beta', NULL", "'Nowhere', 'Beta', NULL", "'Beta', 'Gamma', NULL",
                 "'Gamma', 'Delta', NULL", "'Delta', 'Alpha', NULL", "'alpha', 'Gamma', NULL",
@@ -90,17 +90,19 @@ namespace MPMileage.Tests
             Assert.Equal(new object[] { DBNull.Value, DBNull.Value, DBNull.Value, "Start not found" }, results[0][1]);
             Assert.Equal("End not found", results[0][7][3]);
 
-            // A worker takes units while the main thread still hands them in; none is lost or taken twice.
+            // Two workers take units while the main thread still hands them in, often both when one
+            // is left; none is lost or taken twice, and neither takes from an empty queue.
             WorkQueue queue = new WorkQueue();
             int nTaken = 0;
-            Task taker = Task.Run(() => {
-                for (DateTime end = DateTime.Now.AddSeconds(10); nTaken < 200000 && DateTime.Now < end; )
+            Action take = () => {
+                for (DateTime end = DateTime.Now.AddSeconds(10); Volatile.Read(ref nTaken) < 200000 && DateTime.Now < end; )
                     if (queue.GetNextWorkUnit() != null)
-                        nTaken++;
-            });
+                        Interlocked.Increment(ref nTaken);
+            };
+            Task[] takers = { Task.Run(take), Task.Run(take) };
             for (int i = 0; i < 200000; i++)
                 queue.AddToQueue(new WorkUnit());
-            taker.Wait();
+            await Task.WhenAll(takers);
             Assert.Equal(200000, nTaken);
             Assert.True(queue.Empty);
         }
