@@ -8,7 +8,7 @@ cd "$(dirname "$0")/.."
 SUDO=""
 [ "$(id -u)" = 0 ] || SUDO=sudo
 
-PACKAGES="mono-complete xvfb xauth xdg-utils unixodbc unixodbc-dev libsqliteodbc odbc-postgresql fp-utils gcc"
+PACKAGES="mono-complete xvfb xauth xdg-utils unixodbc unixodbc-dev libsqliteodbc sqlite3 odbc-postgresql fp-utils gcc"
 if ! dpkg -s $PACKAGES >/dev/null 2>&1; then
     $SUDO apt-get update -q
     DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -q --no-install-recommends $PACKAGES
