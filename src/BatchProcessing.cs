@@ -651,8 +651,8 @@ namespace MPMileage {
 		/// <summary>
 		/// These are the hours and the minutes in one day, e.g. 0.25 × 1440 = 360 minutes.
 		/// </summary>
-		internal const double geoOneHour   = (double) 24;
-		internal const double geoOneMinute = (double) 1440;
+		internal const double geoOneHour   = 24.0;
+		internal const double geoOneMinute = 1440.0;
 	}
 
 	/// <summary>
@@ -663,7 +663,7 @@ namespace MPMileage {
 		/// <summary>
 		/// Each is the reciprocal of the other: 1 / 1.609344 ≈ 0.621371, so 10 km ≈ 6.21 miles.
 		/// </summary>
-		internal const double Km2Mile = (double) 0.621371192237;
-		internal const double Mile2Km = (double) 1.609344;
+		internal const double Km2Mile = 0.621371192237;
+		internal const double Mile2Km = 1.609344;
 	}
 }
