@@ -303,7 +303,7 @@ namespace MPMileage
         {
             // Miles to km, one mile = 1.609344 km. For example 60 mph reads back as about 96.56
             // km/h.
-            return (_eDistanceUnits == DistanceUnitsEnum.geoKm) ? 1.609344 * d : d;
+            return (_eDistanceUnits == DistanceUnitsEnum.geoKm) ? GeoDistanceConstants.Mile2Km * d : d;
         }
         
         //
@@ -329,7 +329,7 @@ namespace MPMileage
             double mph;
 
             // Km to miles. For example 100 km/h gives about 62.14 mph.
-            mph = (_eDistanceUnits == DistanceUnitsEnum.geoKm) ? 0.621371192237*d : d;
+            mph = (_eDistanceUnits == DistanceUnitsEnum.geoKm) ? GeoDistanceConstants.Km2Mile*d : d;
 
             // Clamped to 5..200 mph after conversion, so a value of 0 is stored as 5 and 400 km/h
             // (about 248.5 mph) is stored as 200.
@@ -343,8 +343,8 @@ namespace MPMileage
         /// </summary>
         internal double ConvertTime(double lfTime)
         {
-            return (_eTimeUnits == TimeUnitsEnum.Minutes) ? 1440.0*lfTime :
-                (_eTimeUnits == TimeUnitsEnum.Hours) ? 24.0*lfTime : lfTime;
+            return (_eTimeUnits == TimeUnitsEnum.Minutes) ? GeoTimeConstants.geoOneMinute*lfTime :
+                (_eTimeUnits == TimeUnitsEnum.Hours) ? GeoTimeConstants.geoOneHour*lfTime : lfTime;
         }
 
         //
@@ -899,7 +899,7 @@ namespace MPMileage
         {
             get
             {
-                return _lfRestStopInterval / 24.0;
+                return _lfRestStopInterval / GeoTimeConstants.geoOneHour;
             }
         }
 
@@ -925,7 +925,7 @@ namespace MPMileage
         {
             get 
             {
-                return _lfRestStopLength / 1440.0;
+                return _lfRestStopLength / GeoTimeConstants.geoOneMinute;
             }
         }
 
