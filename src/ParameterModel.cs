@@ -1,5 +1,4 @@
 using System;
-using MPMileage;
 using System.Text.RegularExpressions;
 
 namespace MPMileage
@@ -259,8 +258,7 @@ namespace MPMileage
             Properties.Settings.Default.ODBCFile = _sDataSources[(int)DataSourceEnum.ODBCFile];
             Properties.Settings.Default.ODBCSystem = _sDataSources[(int)DataSourceEnum.ODBCSystem];
 
-            // Also assigns _sTable to itself. This has no effect on the model.
-            _sTable = Properties.Settings.Default.TableName = _sTable;
+            Properties.Settings.Default.TableName = _sTable;
             Properties.Settings.Default.ColumnStart = _sColumnStart;
             Properties.Settings.Default.ColumnEnd = _sColumnEnd;
             Properties.Settings.Default.ColumnDistance = _sColumnDistance;
