@@ -976,9 +976,9 @@ namespace MPMileage
 
         private void textBoxDataSource_KeyDown(object sender, KeyEventArgs e)
         {
-            // 13 is Enter. SuppressKeyPress keeps the key from reaching the text box. Leaving the
-            // box afterwards opens the source a second time through the Leave handler.
-            if (e.KeyValue == 13)
+            // SuppressKeyPress keeps the key from reaching the text box. Leaving the box
+            // afterwards opens the source a second time through the Leave handler.
+            if (e.KeyCode == Keys.Enter)
             {
                 ChangeDatabaseName(textBoxDataSource.Text);
                 e.Handled = true;
