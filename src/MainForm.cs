@@ -320,10 +320,11 @@ namespace MPMileage
         {
             // Fortunately, this is so easy. Mono hands no address to the desktop's opener, so
             // there xdg-open passes it on to the user's browser.
+            string sUrl = "http://www.vendor.example/buynow.shtml";
             if (Type.GetType("Mono.Runtime") != null)
-                System.Diagnostics.Process.Start("xdg-open", "http://www.vendor.example/buynow.shtml");
+                System.Diagnostics.Process.Start("xdg-open", sUrl);
             else
-                System.Diagnostics.Process.Start("http://www.vendor.example/buynow.shtml");
+                System.Diagnostics.Process.Start(sUrl);
         }
         #endregion
 
